@@ -173,7 +173,7 @@ public class Player : MonoBehaviour
         }
     }
 
-    //显示分数、生命、错过数和暂停按钮
+    //显示分数、生命、错过数、暂停和火箭按钮
     void OnGUI()
     {
         GUI.Label(new Rect (10, 20, 160, 40), "Score:" + score.ToString ());
@@ -190,6 +190,10 @@ public class Player : MonoBehaviour
         if (GUI.Button(new Rect(Screen.width-130, 20+50, 120, 40), "继续"))
         {
             pasue = false;
+        }
+        if (GUI.Button(new Rect(Screen.width-130, 20+100, 120, 40), "火箭") && (state != State.Explosion) && !pasue)
+        {
+            Instantiate(rocket, m_transform.position + Vector3.up * m_transform.localScale.y, Quaternion.identity);
         }
     }
 

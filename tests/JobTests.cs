@@ -195,6 +195,21 @@ public class JobTests
     }
 
     [Fact]
+    public void J7_rocket_button_launches_a_rocket_that_scores_100_and_respawns_the_meteor()
+    {
+        Enemy meteor = level1();
+        // Off the shots' line but in the wider rocket's.
+        meteor.transform.position = new Vector3(0.17f, -1, 0);
+        int score = Player.score, hits = Player.hitnumber;
+        click("火箭");
+        Assert.Single(all<Rocketf>());
+        until(() => all<Rocketf>().Length == 0);
+        Assert.Equal(score + 100 - 2, Player.score);
+        Assert.Equal(hits, Player.hitnumber);
+        Assert.Equal(2.55f, meteor.transform.position.y);
+    }
+
+    [Fact]
     public void J8_hit_ship_explodes_loses_a_life_blinks_and_the_last_life_reports_the_results()
     {
         Enemy meteor = level1();
@@ -255,7 +270,7 @@ public class JobTests
         meteor.minspeed = meteor.maxspeed = 1;
         Player.score = 7;
         run(Game.frame);
-        Assert.Equal(new[] { "Score:7", "Lives:2", "Missed:" + Player.missed, "[暂停]", "[继续]" }, GUI.drawn);
+        Assert.Equal(new[] { "Score:7", "Lives:2", "Missed:" + Player.missed, "[暂停]", "[继续]", "[火箭]" }, GUI.drawn);
         click("暂停");
         send("getvalue", "right");
         float y = meteor.transform.position.y;
