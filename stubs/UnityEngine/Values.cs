@@ -77,7 +77,6 @@ namespace UnityEngine
 
     public enum TextAnchor
     {
-        UpperLeft,
         LowerCenter,
     }
 
