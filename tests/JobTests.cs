@@ -1,6 +1,5 @@
 // One test a job of ../shared/JOBS.md, then the rules they rest on, through the example's scenes.
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
