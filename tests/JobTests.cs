@@ -267,16 +267,19 @@ public class JobTests
     {
         Enemy meteor = level1();
         meteor.minspeed = meteor.maxspeed = 1;
+        Enemy2 enemy2 = all<Enemy2>()[0];
+        enemy2.enemyspeed = 1;
         Player.score = 7;
         run(Game.frame);
         Assert.Equal(new[] { "Score:7", "Lives:2", "Missed:" + Player.missed, "[暂停]", "[继续]", "[火箭]" }, GUI.drawn);
         click("暂停");
         send("getvalue", "right");
-        float y = meteor.transform.position.y;
+        float y = meteor.transform.position.y, y2 = enemy2.transform.position.y;
         int shots = all<Projectile>().Length;
         run(0.5f);
         Assert.Equal(0, ship.position.x);
         Assert.Equal(y, meteor.transform.position.y);
+        Assert.Equal(y2, enemy2.transform.position.y);
         Assert.Equal(shots, all<Projectile>().Length);
         click("继续");
         run(0.2f);
