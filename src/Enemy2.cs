@@ -34,12 +34,11 @@ public class Enemy2 : MonoBehaviour
         }
         // Unlike Enemy, this respawn adds a miss but takes no points.
         Player.missed++;
-        // The random value is used as x, so the object spawns left of the play area between -12.3
-        // and -3.9.
-        float y1 = UnityEngine.Random.Range(-12.3f, -3.9f); //三维坐标的x值：-12.3到-3.9之间的随机数
-        float y2 = 1.55f;//三维坐标的y值
-        float y3 = 0;//三维坐标的z值
-        transform.position = new Vector3(y1, y2, y3);//把随机生成的变量传给游戏物体
+        // The object spawns left of the play area, between -12.3 and -3.9.
+        float x = UnityEngine.Random.Range(-12.3f, -3.9f); //三维坐标的x值：-12.3到-3.9之间的随机数
+        float y = 1.55f;//三维坐标的y值
+        float z = 0;//三维坐标的z值
+        transform.position = new Vector3(x, y, z);//把随机生成的变量传给游戏物体
     }
 
     void OnTriggerEnter(Collider otherObject)
