@@ -225,6 +225,8 @@ public class JobTests
         Assert.True(ship.renderer.enabled);
         meteor.transform.position = ship.position;
         run(Game.frame);
+        // The respawned meteor is moved out of the shots still in flight.
+        meteor.transform.position = new Vector3(10, 0, 0);
         Player.score = 50;
         Player.missed = 5;
         Player.hitnumber = 3;
