@@ -12,7 +12,7 @@ public class Enemy : MonoBehaviour
     float currentscalex;
     float currentscaley;
     float currentscalez;
-    float currentRoatpeed;
+    float currentRotateSpeed;
     public float addspeed;
     float minscale = 0.2f; //随机生成大小的最小值
     float maxscale = 0.8f; //随机生成大小的最大值
@@ -28,8 +28,8 @@ public class Enemy : MonoBehaviour
         // The pause flag is static on Player, so one button press freezes every meteor as well as
         // the ship.
         if(!Player.pasue){
-            float distance1 = currentRoatpeed* Time.deltaTime;
-            transform.Rotate(new Vector3(-1, 0, 0) * distance1);
+            float angle = currentRotateSpeed* Time.deltaTime;
+            transform.Rotate(new Vector3(-1, 0, 0) * angle);
             // A new speed is drawn from the range every frame, so the fall jitters; raising
             // minspeed and maxspeed on a hit makes meteors faster on average.
             currentspeed = UnityEngine.Random.Range(minspeed, maxspeed); //设置随机的速度
@@ -49,7 +49,7 @@ public class Enemy : MonoBehaviour
     public void setpostion()
     {
         currentscalex = UnityEngine.Random.Range(minscale, maxscale);
-        currentRoatpeed = UnityEngine.Random.Range(60f, 120f);
+        currentRotateSpeed = UnityEngine.Random.Range(60f, 120f);
         // Every respawn counts as a miss and costs 2 points, including respawns after a hit or a
         // collision, so the Missed count includes those too.
         Player.missed++;
