@@ -27,7 +27,7 @@ public class Enemy : MonoBehaviour
     {
         // The pause flag is static on Player, so one button press freezes every meteor as well as
         // the ship.
-        if(!Player.pasue){
+        if(!Player.paused){
             float angle = currentRotateSpeed* Time.deltaTime;
             transform.Rotate(new Vector3(-1, 0, 0) * angle);
             // A new speed is drawn from the range every frame, so the fall jitters; raising

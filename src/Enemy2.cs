@@ -14,7 +14,7 @@ public class Enemy2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Player.pasue) return;//暂停时不动
+        if (Player.paused) return;//暂停时不动
         float distance = enemyspeed * Time.deltaTime; //每帧下落距离
         transform.Translate(Vector3.down * distance);//陨石下落的部分代码
         if (transform.position.y <= -3.25f)//当陨石移动超出设定的边界范围时，调用随机生成函数

@@ -28,7 +28,7 @@ public class Player : MonoBehaviour
     public GameObject rocket;
     int blinkCount;
     private int direction;
-    public static bool pasue;
+    public static bool paused;
     private AndroidJavaObject activity;
     private int i;
 
@@ -73,7 +73,7 @@ public class Player : MonoBehaviour
     {
         // Movement is frozen during the explosion but allowed while blinking, so the player can
         // steer away after respawning.
-        if ((state != State.Explosion)&&!pasue)
+        if ((state != State.Explosion)&&!paused)
         {
             float distance = direction*Time.deltaTime * playerSpeed;//每帧飞船移动的距离
             m_transform.Translate(Vector3.right * distance);//飞船按方向左右移动distance的距离
@@ -185,13 +185,13 @@ public class Player : MonoBehaviour
 
         if (GUI.Button(new Rect(Screen.width-130, 20, 120, 40), "暂停"))
         {
-            pasue = true;
+            paused = true;
         }
         if (GUI.Button(new Rect(Screen.width-130, 20+50, 120, 40), "继续"))
         {
-            pasue = false;
+            paused = false;
         }
-        if (GUI.Button(new Rect(Screen.width-130, 20+100, 120, 40), "火箭") && (state != State.Explosion) && !pasue)
+        if (GUI.Button(new Rect(Screen.width-130, 20+100, 120, 40), "火箭") && (state != State.Explosion) && !paused)
         {
             Instantiate(rocket, m_transform.position + Vector3.up * m_transform.localScale.y, Quaternion.identity);
         }
@@ -200,7 +200,7 @@ public class Player : MonoBehaviour
     //射出射弹的函数
     void LaunchProjectile()
     {
-        if ((state != State.Explosion) && !pasue)
+        if ((state != State.Explosion) && !paused)
         {
             // The shot spawns one ship height above the ship's centre so it does not start inside
             // the ship.

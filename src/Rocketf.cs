@@ -14,7 +14,7 @@ public class Rocketf : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Player.pasue) return;//暂停时不动
+        if (Player.paused) return;//暂停时不动
         float distance = Rocketspeed * Time.deltaTime; //计算子弹射出的距离
         myRockettransform.Translate(Vector3.up * distance);//每一帧子弹移动的距离
         if (myRockettransform.position.y >= 2.9f)//如果超出了一定位置，就会销毁子弹

@@ -11,7 +11,7 @@ public class JobTests
     {
         Game.register();
         AndroidJavaObject.calls.Clear();
-        Player.pasue = false;
+        Player.paused = false;
     }
 
     // Loads the scene and runs its Start.
