@@ -19,7 +19,7 @@ public class Enemy : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        setpostion();
+        setposition();
     }
 
     // Update is called once per frame
@@ -39,14 +39,14 @@ public class Enemy : MonoBehaviour
             // before it recycles.
             if (transform.position.y <= -3.25f)//当陨石移动超出设定的边界范围时，调用随机生成函数
             {
-                setpostion();
+                setposition();
             }
         }
       
     }
 
     //随机生成坐标的位置
-    public void setpostion()
+    public void setposition()
     {
         currentscalex = UnityEngine.Random.Range(minscale, maxscale);
         currentRotateSpeed = UnityEngine.Random.Range(60f, 120f);

@@ -8,7 +8,7 @@ public class Enemy2 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Enemy2setpostion();
+        Enemy2setposition();
     }
 
     // Update is called once per frame
@@ -19,11 +19,11 @@ public class Enemy2 : MonoBehaviour
         transform.Translate(Vector3.down * distance);//陨石下落的部分代码
         if (transform.position.y <= -3.25f)//当陨石移动超出设定的边界范围时，调用随机生成函数
         {
-            Enemy2setpostion();
+            Enemy2setposition();
         }
     }
 
-    public void Enemy2setpostion()
+    public void Enemy2setposition()
     {
         // Enemy2 stays hidden until Player.number exceeds 10, but it still falls and still adds to
         // the miss count while hidden.

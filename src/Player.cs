@@ -101,7 +101,7 @@ public class Player : MonoBehaviour
             Enemy enemyfunction = (Enemy)otherObject.gameObject.GetComponent("Enemy"); //render座位一个变量检索对象
             StartCoroutine(DestroyPlayer());
             // The meteor is recycled at once, so one contact cannot start a second explosion.
-            enemyfunction.setpostion();
+            enemyfunction.setposition();
         }
     }
 

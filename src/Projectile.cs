@@ -46,7 +46,7 @@ public class Projectile : MonoBehaviour
             }
             else
             {
-                enemyfunction.setpostion();
+                enemyfunction.setposition();
             }
 
         }

@@ -40,7 +40,7 @@ public class Rocketf : MonoBehaviour
             Instantiate(mReExplosion, enemyfunction.transform.position, enemyfunction.transform.rotation);//爆炸效果，走向为陨石的位置
             // The rocket always respawns the meteor regardless of size, and that respawn also
             // counts a miss and costs 2 points.
-            enemyfunction.setpostion();
+            enemyfunction.setposition();
 
         }
     }

@@ -167,7 +167,7 @@ public class JobTests
     {
         Enemy meteor = level1();
         Player.score = 1;
-        meteor.setpostion();
+        meteor.setposition();
         Assert.Equal(0, Player.score);
     }
 
