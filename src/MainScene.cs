@@ -28,8 +28,8 @@ public class MainScene : MonoBehaviour
     /// The host calls this by name as a string message; only the exact reply "yes" starts Level1,
     /// and any other reply is ignored.
     /// </summary>
-    private void getmessage(string conent){
-        if (conent.Equals("yes"))
+    private void getmessage(string content){
+        if (content.Equals("yes"))
         {
             Application.LoadLevel("Level1");
         }

@@ -148,11 +148,11 @@ public class Player : MonoBehaviour
         {
             // The host receives three values: the final score, a miss penalty of 2 per miss, and a
             // hit bonus of 10 per hit. For example, 5 misses and 3 hits send "10" and "30".
-            string[] arges = new string[3];
-            arges[0] = score.ToString();
-            arges[1] = (missed * 2).ToString();
-            arges[2] = (hitnumber * 10).ToString();
-            activity.Call("Getdirection", arges);
+            string[] args = new string[3];
+            args[0] = score.ToString();
+            args[1] = (missed * 2).ToString();
+            args[2] = (hitnumber * 10).ToString();
+            activity.Call("Getdirection", args);
         }
 
     }
