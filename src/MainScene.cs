@@ -11,7 +11,7 @@ public class MainScene : MonoBehaviour
     {
         // The name must match the object the Android host sends messages to, so getmessage and the
         // Player callbacks depend on it.
-        transform.name = ("shipgame");
+        transform.name = "shipgame";
         // The current Android activity is fetched once here; the start button's call goes through
         // it.
         AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");

@@ -46,7 +46,7 @@ public class Player : MonoBehaviour
         transform.position = new Vector3(0, -2f, transform.position.z);//初始化飞船的位置
         Input.multiTouchEnabled = false; //关闭多点触摸
         state = State.Playing; //设置状态为开始游戏
-        transform.name = ("shipgame");
+        transform.name = "shipgame";
         AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
         activity = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");

@@ -42,7 +42,7 @@ public class Projectile : MonoBehaviour
             // and the next hit respawns it. The respawn also costs 2 points.
             if (enemyfunction.transform.localScale.x > 0.5)
             {
-                enemyfunction.transform.localScale = new UnityEngine.Vector3(enemyfunction.transform.localScale.x / 2, enemyfunction.transform.localScale.x / 2, enemyfunction.transform.localScale.x / 2);
+                enemyfunction.transform.localScale = new Vector3(enemyfunction.transform.localScale.x / 2, enemyfunction.transform.localScale.x / 2, enemyfunction.transform.localScale.x / 2);
             }
             else
             {
