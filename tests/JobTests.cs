@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, then the rules they rest on, through the example's scenes.
+// One test a job of the game, then the rules they rest on, through the example's scenes.
 using System;
 using UnityEngine;
 using Xunit;
@@ -82,7 +82,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_menu_asks_the_activity_and_starts_level1_on_yes_only()
+    public void menu_asks_the_activity_and_starts_level1_on_yes_only()
     {
         load("MainScene");
         Assert.Equal(new[] { "mainbackground", "逃离太阳系(重力感应3D版)", "[开始游戏]", "[退出游戏]" }, GUI.drawn);
@@ -95,7 +95,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_quit_button_quits()
+    public void quit_button_quits()
     {
         load("MainScene");
         click("退出游戏");
@@ -104,7 +104,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_tilt_moves_the_ship_at_its_speed_and_other_text_stops_it()
+    public void tilt_moves_the_ship_at_its_speed_and_other_text_stops_it()
     {
         level1();
         send("getvalue", "right");
@@ -132,7 +132,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_ship_fires_every_015s_from_one_height_above_and_shots_end_at_29()
+    public void ship_fires_every_015s_from_one_height_above_and_shots_end_at_29()
     {
         level1();
         Assert.Equal(-2 + 0.3f, all<Projectile>()[0].transform.position.y);
@@ -144,7 +144,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_meteor_falls_and_respawns_at_the_top_as_a_miss_costing_2()
+    public void meteor_falls_and_respawns_at_the_top_as_a_miss_costing_2()
     {
         Enemy meteor = level1();
         meteor.minspeed = meteor.maxspeed = 1;
@@ -172,7 +172,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_shot_halves_a_meteor_above_05_then_respawns_it_and_speeds_it_up()
+    public void shot_halves_a_meteor_above_05_then_respawns_it_and_speeds_it_up()
     {
         Enemy meteor = level1();
         meteor.addspeed = 0.5f;
@@ -194,7 +194,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_rocket_button_launches_a_rocket_that_scores_100_and_respawns_the_meteor()
+    public void rocket_button_launches_a_rocket_that_scores_100_and_respawns_the_meteor()
     {
         Enemy meteor = level1();
         // Off the shots' line but in the wider rocket's.
@@ -209,7 +209,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_hit_ship_explodes_loses_a_life_blinks_and_the_last_life_reports_the_results()
+    public void hit_ship_explodes_loses_a_life_blinks_and_the_last_life_reports_the_results()
     {
         Enemy meteor = level1();
         meteor.transform.position = ship.position = new Vector3(0.5f, -2, 0);
@@ -250,7 +250,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_again_replays_the_level_with_scores_reset_and_other_answers_go_to_the_menu()
+    public void again_replays_the_level_with_scores_reset_and_other_answers_go_to_the_menu()
     {
         level1();
         Player.score = 99;
@@ -265,7 +265,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_hud_shows_the_scores_and_pause_freezes_ship_firing_and_meteors()
+    public void hud_shows_the_scores_and_pause_freezes_ship_firing_and_meteors()
     {
         Enemy meteor = level1();
         meteor.minspeed = meteor.maxspeed = 1;
@@ -291,7 +291,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_second_enemy_falls_left_of_the_play_area_and_shows_above_10()
+    public void second_enemy_falls_left_of_the_play_area_and_shows_above_10()
     {
         level1();
         Enemy2 enemy2 = all<Enemy2>()[0];
@@ -309,7 +309,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_stars_scroll_down_and_wrap_to_the_top()
+    public void stars_scroll_down_and_wrap_to_the_top()
     {
         level1();
         Transform stars = all<Stars>()[0].transform;
@@ -321,7 +321,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_win_screen_resets_lives_and_scores_on_any_key()
+    public void win_screen_resets_lives_and_scores_on_any_key()
     {
         load("Win");
         Assert.Equal(new[] { "winbackground" }, GUI.drawn);
@@ -332,7 +332,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_lose_screen_goes_to_the_menu_on_any_key()
+    public void lose_screen_goes_to_the_menu_on_any_key()
     {
         load("Lose");
         Assert.Equal(new[] { "Losebackbround" }, GUI.drawn);
